@@ -1,0 +1,9 @@
+namespace FFXIVData
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+        }
+    }
+}
