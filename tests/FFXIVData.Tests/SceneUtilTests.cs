@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Xunit;
 
 namespace FFXIVData.Tests
@@ -22,6 +24,24 @@ namespace FFXIVData.Tests
             SceneUtil.Init();
             Assert.Null(SceneUtil.GetQuestScene(99, 1));
             Assert.Equal("SampleQuest_00001", Assert.Single(SceneUtil.GetQuestScene(1, 2)).id);
+        }
+
+        [Fact]
+        public void MainPrintsTheScene()
+        {
+            var output = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                typeof(SceneUtil).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "1", "1" } });
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Contains("Well met, adventurer.", output.ToString());
+            Assert.Contains("はじめまして、冒険者さん。", output.ToString());
         }
     }
 }
