@@ -65,7 +65,7 @@ namespace FFXIVData
 
             var scene = scenes[questId][sceneId.ToString()];
             foreach (var line in scene) {
-                var lineText = lines[line.ToString()];
+                var lineText = lines[line];
                 entries.Add(new TextEntry()
                 {
                     id = line,
